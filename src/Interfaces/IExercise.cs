@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace Services.Interfaces
+{
+    public interface IExercise
+    {
+        Task<object> getExercisesByTopicId(int topicId);
+    }
+}

@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace Services.Interfaces
+{
+    public interface IFile
+    {
+        Task<Models.Models.File> getFile(int id);
+    }
+}
