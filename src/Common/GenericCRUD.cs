@@ -9,7 +9,8 @@ namespace Services.Common
     /// <summary>
     /// Create, list, find, update and delete for one entity, whose key is its int Id. Every member
     /// answers a Response with the data or a MessageResponse with the outcome; failures answer the
-    /// inner exception's message if there is one, else the exception's own.
+    /// inner exception's message if there is one, else the exception's own, marked IsError in create,
+    /// update and delete.
     /// </summary>
     public class GenericCRUD<T> where T : class
     {
@@ -55,7 +56,7 @@ namespace Services.Common
             }
             catch (Exception ex)
             {
-                return new MessageResponse<string>(ex.InnerException?.Message ?? ex.Message);
+                return new MessageResponse<string>(ex.InnerException?.Message ?? ex.Message, isError: true);
             }
         }
 
@@ -73,7 +74,7 @@ namespace Services.Common
             }
             catch (Exception ex)
             {
-                return new MessageResponse<string>(ex.InnerException?.Message ?? ex.Message);
+                return new MessageResponse<string>(ex.InnerException?.Message ?? ex.Message, isError: true);
             }
         }
 
@@ -91,7 +92,7 @@ namespace Services.Common
             }
             catch (Exception ex)
             {
-                return new MessageResponse<string>(ex.InnerException?.Message ?? ex.Message);
+                return new MessageResponse<string>(ex.InnerException?.Message ?? ex.Message, isError: true);
             }
         }
     }

@@ -17,8 +17,8 @@ namespace Services.Repositories
 
         
         /// <summary>
-        /// Finds by primary key and gives null when no row matches. Gives a new empty File if the
-        /// lookup throws.
+        /// Finds by primary key and gives null when no row matches. A failing lookup throws to the
+        /// caller.
         /// </summary>
         public async Task<Models.Models.File> getFile(int id) {
             try
@@ -26,7 +26,7 @@ namespace Services.Repositories
                 return await _db.File.FindAsync(id);
             }
             catch(Exception) {
-                return new Models.Models.File();
+                throw;
             }
         
         }

@@ -36,8 +36,9 @@ namespace Services.Repositories
         }
 
         /// <summary>
-        /// Returns every topic. Those linked through SectionTopic carry that SectionId, and the
-        /// rest carry hasTopicSection false and SectionId 0.
+        /// Returns the topics linked through SectionTopic to the course's sections, with that
+        /// SectionId, then the rest of the course subject's topics with hasTopicSection false and
+        /// SectionId 0.
         /// </summary>
         public async Task<object> getTopicsByCourseId(int courseId)
         {
@@ -47,7 +48,7 @@ namespace Services.Repositories
                 // The left join followed by "subtopic != null" keeps only matched rows. A topic
                 // linked to two sections therefore appears twice, once per SectionId.
                 var lista = await (from topic in _db.Topic
-                                   join st in _db.SectionTopic on topic.Id equals st.TopicId
+                                   join st in _db.SectionTopic.Where(s => _db.SectionHeader.Any(h => h.Id == s.SectionId && h.CourseId == courseId)) on topic.Id equals st.TopicId
                                    into gj
                                    from subtopic in gj.DefaultIfEmpty()
                                    where subtopic != null
@@ -64,7 +65,7 @@ namespace Services.Repositories
 
                 // Uses the ids already loaded into lista to exclude linked topics, so it depends
                 // on the first query running before this one.
-                var listNameTwo = await _db.Topic.Where(i => !lista.Select(n => n.Id).Contains(i.Id)).Select(t=> new CourseTopicViewModel { 
+                var listNameTwo = await _db.Topic.Where(i => _db.Course.Any(c => c.Id == courseId && c.SubjectId == i.SubjectId) && !lista.Select(n => n.Id).Contains(i.Id)).Select(t=> new CourseTopicViewModel { 
                 Id= t.Id,
                 Name = t.Name,
                 ImageUrl = t.ImageUrl,

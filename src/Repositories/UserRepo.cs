@@ -33,7 +33,7 @@ namespace Services.Repositories
             }
             catch (Exception ex)
             {
-                return new MessageResponse<string>(ex.Message);
+                return new MessageResponse<string>(ex.Message, isError: true);
             }
         }
 
@@ -70,7 +70,7 @@ namespace Services.Repositories
             }
             catch (Exception ex)
             {
-                return new MessageResponse<string>(ex.Message);
+                return new MessageResponse<string>(ex.Message, isError: true);
             }
         }
 

@@ -41,6 +41,7 @@ namespace Services.Tests
 
             db.Database.GetDbConnection().Close();
             Assert.Contains("no such table", Message(await repo.getAll()));
+            Assert.True(IsError(await repo.create(new Role { Name = "y" })));
         }
     }
 }

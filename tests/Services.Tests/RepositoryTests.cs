@@ -90,19 +90,22 @@ namespace Services.Tests
         }
 
         [Fact]
-        public async Task getTopicsByCourseId_lists_linked_topics_once_per_section_then_the_rest()
+        public async Task getTopicsByCourseId_lists_topics_linked_to_the_course_once_per_section_then_the_subjects_rest()
         {
             var db = Create();
-            db.Topic.AddRange(new Topic { Name = "t1" }, new Topic { Name = "t2" }, new Topic { Name = "t3" });
+            db.Course.AddRange(new Course { SubjectId = 1 }, new Course { SubjectId = 2 });
+            db.SectionHeader.AddRange(new SectionHeader { Id = 5, CourseId = 1 }, new SectionHeader { Id = 6, CourseId = 1 }, new SectionHeader { Id = 7, CourseId = 2 });
+            db.Topic.AddRange(new Topic { Name = "t1", SubjectId = 1 }, new Topic { Name = "t2", SubjectId = 1 }, new Topic { Name = "t3", SubjectId = 1 },
+                new Topic { Name = "t4", SubjectId = 2 });
             db.SectionTopic.AddRange(new SectionTopic { TopicId = 1, SectionId = 5 }, new SectionTopic { TopicId = 3, SectionId = 7 },
                 new SectionTopic { TopicId = 1, SectionId = 6 });
             await db.SaveChangesAsync();
 
-            var list = Data<List<CourseTopicViewModel>>(await new TopicRepo(db).getTopicsByCourseId(99));
+            var list = Data<List<CourseTopicViewModel>>(await new TopicRepo(db).getTopicsByCourseId(1));
 
-            Assert.Equal(new[] { "t1:5:True", "t1:6:True", "t3:7:True" },
-                list.Take(3).Select(t => t.Name + ":" + t.SectionId + ":" + t.hasTopicSection).OrderBy(s => s));
-            Assert.Equal("t2:0:False", list.Skip(3).Select(t => t.Name + ":" + t.SectionId + ":" + t.hasTopicSection).Single());
+            Assert.Equal(new[] { "t1:5:True", "t1:6:True" },
+                list.Take(2).Select(t => t.Name + ":" + t.SectionId + ":" + t.hasTopicSection).OrderBy(s => s));
+            Assert.Equal(new[] { "t2:0:False", "t3:0:False" }, list.Skip(2).Select(t => t.Name + ":" + t.SectionId + ":" + t.hasTopicSection));
         }
 
         [Fact]
@@ -113,6 +116,7 @@ namespace Services.Tests
 
             Assert.Equal("Creado Correctamente", Message(await repo.createUser(new User { Username = "ana", Password = "uno" })));
             await repo.createUser(new User { Username = "luis", Password = "dos" });
+            Assert.True(IsError(await repo.createUser(new User { Id = 1, Username = "otra", Password = "tres" })));
 
             Assert.Equal(new[] { CommonMethods.HashPassword("uno"), CommonMethods.HashPassword("dos") }, db.User.Select(u => u.Password));
             Assert.All(db.User, u => Assert.Matches("^[0-9a-f]{64}$", u.Password));
@@ -128,6 +132,7 @@ namespace Services.Tests
             var stored = CommonMethods.HashPassword("uno");
 
             Assert.Equal("Usuario no Existe", Message(await repo.updateUser(new User { Id = 9, Password = "x" })));
+            Assert.True(IsError(await repo.updateUser(new User { Id = 2, Username = "luis2" })));
             Assert.Equal("Actualizado Correctamente", Message(await repo.updateUser(new User { Id = 1, Username = "ana2", Password = stored })));
             Assert.Equal(stored, db.User.Find(1).Password);
             Assert.Equal(1, db.User.Find(1).StatusID);

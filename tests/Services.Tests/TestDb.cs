@@ -20,5 +20,7 @@ namespace Services.Tests
         public static T Data<T>(object answer) => Assert.IsType<Response<T>>(answer).Data;
 
         public static string Message(object answer) => Assert.IsType<MessageResponse<string>>(answer).Message;
+
+        public static bool IsError(object answer) => Assert.IsType<MessageResponse<string>>(answer).IsError;
     }
 }
