@@ -26,11 +26,11 @@ namespace Services.Repositories
         public async Task<object> getAllCourse() {
             try
             {
-                var list = await _db.Course.Select(t0 => new CourseViewModel { 
-                Id = t0.Id,
-                Name = t0.Name,
-                Description = t0.Description,
-                SubjectId = t0.SubjectId
+                var list = await _db.Course.Select(course => new CourseViewModel { 
+                Id = course.Id,
+                Name = course.Name,
+                Description = course.Description,
+                SubjectId = course.SubjectId
                 }).ToListAsync();
                 foreach (var item in list)
                 {

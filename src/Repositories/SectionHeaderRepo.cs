@@ -28,14 +28,14 @@ namespace Services.Repositories
 
 
                 var result = await _db.UserSection.Join(
-                    _db.SectionHeader, t0 => t0.SectionId, t1 => t1.Id, (t0, t1) => new { t0, t1 })
-                    .Where(t0 => t0.t0.UserId == userId && t0.t1.StatusId == 1)
-                    .Select(t0 => new CourseSectionByUserViewModel
+                    _db.SectionHeader, userSection => userSection.SectionId, section => section.Id, (userSection, section) => new { userSection, section })
+                    .Where(x => x.userSection.UserId == userId && x.section.StatusId == 1)
+                    .Select(x => new CourseSectionByUserViewModel
                     {
-                        Id = t0.t1.Id,
-                        Name = t0.t1.Name,
-                        ImageUrl = t0.t1.ImageUrl,
-                        CourseId = t0.t1.CourseId
+                        Id = x.section.Id,
+                        Name = x.section.Name,
+                        ImageUrl = x.section.ImageUrl,
+                        CourseId = x.section.CourseId
                     }).ToListAsync();
 
                 foreach (var item in result)

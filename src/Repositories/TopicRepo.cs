@@ -45,13 +45,13 @@ namespace Services.Repositories
             try
             {
 
-                // The left join followed by "subtopic != null" keeps only matched rows. A topic
+                // The left join followed by "sectionTopic != null" keeps only matched rows. A topic
                 // linked to two sections therefore appears twice, once per SectionId.
                 var lista = await (from topic in _db.Topic
                                    join st in _db.SectionTopic.Where(s => _db.SectionHeader.Any(h => h.Id == s.SectionId && h.CourseId == courseId)) on topic.Id equals st.TopicId
                                    into gj
-                                   from subtopic in gj.DefaultIfEmpty()
-                                   where subtopic != null
+                                   from sectionTopic in gj.DefaultIfEmpty()
+                                   where sectionTopic != null
                                    select new CourseTopicViewModel
                                    {
                                        Id = topic.Id,
@@ -59,13 +59,13 @@ namespace Services.Repositories
                                        ImageUrl = topic.ImageUrl,
                                        SubjectId = topic.SubjectId,
                                        hasTopicSection=true,
-                                       SectionId = subtopic.SectionId
+                                       SectionId = sectionTopic.SectionId
                                    }
                                    ).ToListAsync();
 
                 // Uses the ids already loaded into lista to exclude linked topics, so it depends
                 // on the first query running before this one.
-                var listNameTwo = await _db.Topic.Where(i => _db.Course.Any(c => c.Id == courseId && c.SubjectId == i.SubjectId) && !lista.Select(n => n.Id).Contains(i.Id)).Select(t=> new CourseTopicViewModel { 
+                var unlinkedTopics = await _db.Topic.Where(i => _db.Course.Any(c => c.Id == courseId && c.SubjectId == i.SubjectId) && !lista.Select(n => n.Id).Contains(i.Id)).Select(t=> new CourseTopicViewModel { 
                 Id= t.Id,
                 Name = t.Name,
                 ImageUrl = t.ImageUrl,
@@ -76,7 +76,7 @@ namespace Services.Repositories
                 }).ToListAsync();
 
                 // Linked topics come first in the result and unlinked ones after.
-                lista.AddRange(listNameTwo);
+                lista.AddRange(unlinkedTopics);
 
                 return new Response<List<CourseTopicViewModel>>(lista);
             }
