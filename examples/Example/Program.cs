@@ -23,13 +23,13 @@ db.Database.EnsureDeleted();
 db.Database.EnsureCreated();
 
 var courses = new CourseRepo(db);
-print("J11 SubjectRepo.create", await new SubjectRepo(db).create(new Subject { Name = "Matemática" }));
-print("J11 CourseRepo.create", await courses.create(new Course { Name = "Álgebra", Description = "Primer curso", SubjectId = 1 }));
-print("J11 CourseRepo.create", await courses.create(new Course { Name = "Geometría", Description = "Segundo curso", SubjectId = 1 }));
-print("J7 UserRepo.createUser", await new UserRepo(db).createUser(new User { Username = "ana", Password = "secreto", FirstName = "Ana" }));
+print("SubjectRepo.create", await new SubjectRepo(db).create(new Subject { Name = "Matemática" }));
+print("CourseRepo.create", await courses.create(new Course { Name = "Álgebra", Description = "Primer curso", SubjectId = 1 }));
+print("CourseRepo.create", await courses.create(new Course { Name = "Geometría", Description = "Segundo curso", SubjectId = 1 }));
+print("UserRepo.createUser", await new UserRepo(db).createUser(new User { Username = "ana", Password = "secreto", FirstName = "Ana" }));
 var auth = new AuthRepo(db, Convert.ToBase64String(RandomNumberGenerator.GetBytes(32)));
-print("J9 AuthRepo.getToken", await auth.getToken("ana", "secreto"));
-print("J1 CourseRepo.getAllCourse", await courses.getAllCourse());
+print("AuthRepo.getToken", await auth.getToken("ana", "secreto"));
+print("CourseRepo.getAllCourse", await courses.getAllCourse());
 
 int port;
 if (args.Length > 1)
@@ -49,7 +49,7 @@ var client = new MqttClientFactory().CreateMqttClient();
 var arrived = new TaskCompletionSource();
 client.ApplicationMessageReceivedAsync += e =>
 {
-    Console.WriteLine("J12 received on " + e.ApplicationMessage.Topic + ": " + e.ApplicationMessage.ConvertPayloadToString());
+    Console.WriteLine("Received on " + e.ApplicationMessage.Topic + ": " + e.ApplicationMessage.ConvertPayloadToString());
     arrived.TrySetResult();
     return Task.CompletedTask;
 };
